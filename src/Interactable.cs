@@ -141,6 +141,7 @@ public class Interactable : MonoBehaviour
         {
             interactionBtn.SetActive(false);
             interactionBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);
+            collectBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);
         }
     }
 

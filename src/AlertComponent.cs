@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AlertComponent : MonoBehaviour
+{
+    public static bool deactive;
+}
