@@ -60,7 +60,6 @@ public class Scene
         PlayerPrefs.SetInt("CurrentLevel", level);
         PlayerPrefs.SetInt("KeyTutorial", tutorial);
         hud.levelWinPanel = Hidden();
-        Add<SoundManager>();
         playerCam.transform.position = new(0, 1, 4);
         agent = neighbor.AddComponent<NavMeshAgent>();
         neighbor.AddComponent<NeighbourController>();

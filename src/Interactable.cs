@@ -71,6 +71,7 @@ public class Interactable : MonoBehaviour
 
 
         interactionBtn.SetActive(false);
+        OnTriggerExit(playerCam.GetComponent<Collider>());
 
 
         collectableValue = 1;
@@ -133,12 +134,12 @@ public class Interactable : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if (PreferenceManager.getKeyTutorialValue() == 0)
-        {
-            collectCanvas.SetActive(false);
-        }
             if (other.gameObject.tag == Constant.TAG.PLAYER_CAM)
         {
+            if (PreferenceManager.getKeyTutorialValue() == 0)
+            {
+                collectCanvas.SetActive(false);
+            }
             interactionBtn.SetActive(false);
             interactionBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);
             collectBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// After a wait, walks the waypoints, looping or staying at the last; a ghost, random points near the player.
 public class WayPointMovement : MonoBehaviour
 {
     public bool isGhost;

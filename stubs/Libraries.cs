@@ -24,7 +24,7 @@ public static class iTween
 
 namespace GameAnalyticsSDK
 {
-    public enum GAProgressionStatus { Undefined, Start, Complete, Fail }
+    public enum GAProgressionStatus { Start }
 
     public static class GameAnalytics
     {

@@ -49,11 +49,14 @@ public class JobTests
     {
         var s = Play(1, 1, tutorial);
         var pin = s.pin;
+        (pin.collectBtn, pin.interactionBtn) = (s.pictures.collectBtn, s.pictures.interactionBtn);
         pin.OnTriggerEnter(s.playerCam);
         Assert.Equal((tutorial == 0, tutorial != 0), (pin.collectCanvas.activeSelf && pin.collectBtn.activeSelf, pin.interactionBtn.activeSelf));
         pin.OnTriggerExit(s.playerCam);
         Assert.False(pin.collectCanvas.activeSelf || pin.interactionBtn.activeSelf);
-        s.Use(pin);
+        pin.OnTriggerEnter(s.playerCam);
+        s.Use(s.pictures);
+        s.Use(s.pictures);
         Assert.Single(s.manager.inventory);
     }
 
@@ -83,20 +86,14 @@ public class JobTests
     }
 
     [Fact]
-    public void TestHudShowsAndHidesItsButton()
+    public void TestHudShowsAndHidesItsButtonAndDrainsTheFillToZero()
     {
         var hud = s.testHud;
         hud.ShowInteractionBtn();
         Assert.True(hud.interactionBtn.activeSelf);
         hud.HideInteractionBtn();
-        Assert.False(hud.interactionBtn.activeSelf);
-    }
-
-    [Fact]
-    public void ImageFillingDrainsTheFillToZero()
-    {
-        s.testHud.ImageFilling();
+        hud.ImageFilling();
         Engine.Run(2.1f);
-        Assert.True(s.testHud.filledImage.fillAmount < 0.001f);
+        Assert.True(!hud.interactionBtn.activeSelf && hud.filledImage.fillAmount < 0.001f);
     }
 }
