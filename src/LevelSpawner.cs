@@ -56,7 +56,7 @@ public class LevelSpawner : MonoBehaviour {
 	{
 		// currentLevel is 1-based, so level 1 uses index 0. It must not exceed the episode's array
 		// length.
-		currentLevelObject = Instantiate(getLevels()[currentLevel-1]).GetComponent<LevelData>();
+		currentLevelObject = Instantiate(getLevels()[currentLevel-1]);
 		if(currentLevelObject.activityObject != null)
 		{
 			Instantiate(currentLevelObject.activityObject);

@@ -35,9 +35,9 @@ public class TestHud : MonoBehaviour
     {
         // The threshold avoids relying on repeated float subtraction landing exactly on zero. A
         // full image takes 100 steps, at least one frame each.
-        while (filledImage.GetComponent<Image>().fillAmount > 0.001f)
+        while (filledImage.fillAmount > 0.001f)
         {
-            filledImage.GetComponent<Image>().fillAmount -= 0.01f;
+            filledImage.fillAmount -= 0.01f;
             yield return new WaitForSeconds(0.01f);
         }
     }
