@@ -46,7 +46,7 @@ public class Interactable : MonoBehaviour
 
         gameManager = GameObject.FindGameObjectWithTag(Constant.TAG.MANAGER).GetComponent<GameManagerScript>();
         soundObject = FindObjectOfType<SoundManager>();
-        player = GameObject.FindGameObjectWithTag("PlayerCam");
+        player = GameObject.FindGameObjectWithTag(Constant.TAG.PLAYER_CAM);
         player = GameObject.Find("Player");
 
     }
